@@ -60,7 +60,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        static List<(IEnumerator, float)> routines = new List<(IEnumerator, float)>();
+        static List<(IEnumerator routine, float wake)> routines = new List<(IEnumerator, float)>();
         static int started;
         internal static KeyCode? keyDown;
         public static bool quit;
@@ -89,7 +89,7 @@ namespace UnityEngine
             for (; started < current.Count; started++)
                 Call(current[started], "Start");
             current.ForEach(behaviour => Call(behaviour, "Update"));
-            List<(IEnumerator routine, float wake)> due = routines.FindAll(r => r.Item2 <= Time.time + 1e-4f);
+            List<(IEnumerator routine, float wake)> due = routines.FindAll(r => r.wake <= Time.time + 1e-4f);
             routines.RemoveAll(due.Contains);
             due.ForEach(r => Run(r.routine));
             keyDown = null;
