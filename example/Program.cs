@@ -8,8 +8,8 @@ using UnityEngine;
 public static class Program
 {
     public static MainMenu Menu;
-    public static UnsufficentCoinsForPlayerselection CoinsForPlayer;
-    public static UnsufficentCoinsMenu CoinsMenu;
+    static UnsufficentCoinsForPlayerselection CoinsForPlayer;
+    static UnsufficentCoinsMenu CoinsMenu;
     public static CanvasRenderer Background;
     static List<GameObject> wired = new List<GameObject>();
 
